@@ -1,0 +1,7 @@
+/// <summary>
+/// Implemented by anything that receives frames one at a time through addFrame.
+/// </summary>
+public interface TPFrameHolder
+{
+    void addFrame(TPFameInfo frame);
+}
