@@ -1,0 +1,6 @@
+/// <summary>
+/// One frame handed to a TPFrameHolder.
+/// </summary>
+public class TPFameInfo
+{
+}
