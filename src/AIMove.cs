@@ -119,7 +119,7 @@ class AIMove
 	public int GetBestDepthChildDesirability()
 	{
 		List<AIMove> childLeaves = new List<AIMove>();
-		int maxDesirability = 0;
+		int maxDesirability = int.MinValue;
 		for(int i = 0, l = children.Count; i < l; i++)
 		{
 			childLeaves = GetChildrenLeaves(depth);
@@ -131,7 +131,8 @@ class AIMove
 				}
 			}
 		}
-		return maxDesirability;
+		// With no leaves (no look-ahead, or no reply) the move is worth its own desirability.
+		return maxDesirability == int.MinValue ? desirability : maxDesirability;
 	}
 
 	public List<AIMove> GetChildrenLeaves(int depth)
@@ -140,7 +141,20 @@ class AIMove
 		{
 			return children;
 		}
-		return GetChildrenLeaves(depth - 1);
+		List<AIMove> leaves = new List<AIMove>();
+		for(int i = 0, l = children.Count; i < l; i++)
+		{
+			// A reply after which the game ends has no children and is a leaf itself.
+			if(children[i].children.Count == 0)
+			{
+				leaves.Add(children[i]);
+			}
+			else
+			{
+				leaves.AddRange(children[i].GetChildrenLeaves(depth - 1));
+			}
+		}
+		return leaves;
 	}
 
 

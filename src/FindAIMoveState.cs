@@ -73,7 +73,8 @@ public class FindAIMoveState : State {
 	private void FindPossibleMoves(int depth)
 	{
 		Board board = AntiChess.Instance.gameMgr.board;
-		if(psm.DoIHaveToAttack())
+		// Captures are always candidates; plain moves only when no capture is forced.
+		if(psm.player.DoIHaveToAttack())
 		{
 			List<Piece> piecesThatCanKill = psm.player.GetPiecesThatCanAttack();
 			AIMove move = null;
@@ -89,7 +90,7 @@ public class FindAIMoveState : State {
 			}
 
 		}
-		else if(psm.player.DoIHaveAMove())
+		if(!psm.DoIHaveToAttack() && psm.player.DoIHaveAMove())
 		{
 			List<Piece> piecesThatCanMove = psm.player.GetPiecesThatCanMove();
 			AIMove move = null;
@@ -117,13 +118,15 @@ public class FindAIMoveState : State {
 	{
 		// Requires at least one entry; calculateAIMove checks the count first.
 		AIMove bestMove = possibleMoves[0];
+		int bestDesirability = bestMove.GetBestDepthChildDesirability();
 		int desirability;
 		for(int i = 1, l = possibleMoves.Count; i < l; i++)
 		{
 			desirability = possibleMoves[i].GetBestDepthChildDesirability();
-			if(desirability > bestMove.desirability)
+			if(desirability > bestDesirability)
 			{
 				bestMove = possibleMoves[i];
+				bestDesirability = desirability;
 			}
 		}
 		return bestMove;

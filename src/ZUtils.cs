@@ -198,8 +198,8 @@ public static class ZUtils
     /// <param name="listOfItems"></param>
     public static void RandomizeList<T>(ref List<T> listOfItems)
     {
-        // An empty list returns at once. Each position is swapped with a random index from the
-        // whole list, and a new System.Random is made on each call.
+        // An empty list returns at once. Each position is swapped with a random index from itself
+        // to the end of the list, and a new System.Random is made on each call.
         if (listOfItems.Count == 0)
         {
             return;
@@ -209,7 +209,7 @@ public static class ZUtils
         System.Random random = new System.Random();
         for (int i = 0; i < listOfItems.Count; i++)
         {
-            int randIndex = random.Next(0, listOfItems.Count);
+            int randIndex = random.Next(i, listOfItems.Count);
             temp = listOfItems[randIndex];
             listOfItems[randIndex] = listOfItems[i];
             listOfItems[i] = temp;
@@ -355,12 +355,11 @@ public static class ZUtils
 
     /// <summary>
     /// 用现在的分辨率计算宽高比 
-    /// 注意这个是用整数计算
     /// </summary>
     /// <returns></returns>
     public static float screenAspect()
     {
-        return Screen.currentResolution.width / Screen.currentResolution.height;
+        return (float)Screen.currentResolution.width / Screen.currentResolution.height;
     }
 
     /// <summary>

@@ -144,17 +144,25 @@ public class GameTests
 	}
 
 	[Theory]
-	[InlineData("ROOKIE")]
-	[InlineData("TRAINEE")]
-	[InlineData("VETERAN")]
-	[InlineData("MASTER")]
-	public void ComputerAnswersWithTheCaptureDue(string level)
+	[InlineData("ROOKIE", 4, 1)]
+	[InlineData("TRAINEE", 2, 4)]
+	[InlineData("VETERAN", 2, 4)]
+	[InlineData("MASTER", 4, 1)]
+	public void ComputerAnswersWithTheCaptureDue(string level, int row, int col)
 	{
 		GameObject scene = Program.Load(new[] { level });
 		SetPosition(scene, ".......k", "........", "...p....", "........", "....P...", "........", "..P.....", "........");
 		Play(scene, 3, 4, 4, 4);
 		Assert.Same(board.p2, board.GetSquare(4, 4).GetPiece().player);
 		Assert.False(board.GetSquare(5, 3).HasPiece());
+
+		// Of eight captures the queen takes the best at the level's depth: the pawn, the cheapest;
+		// the knight, whose forced recapture leaves the computer no piece; or, three moves ahead,
+		// the pawn again, after which the queen is taken.
+		scene = Program.Load(new[] { level });
+		SetPosition(scene, "........", "..R...R.", "....N...", ".P..q.B.", "........", "..R.N.N.", "........", "K.......");
+		Play(scene, 0, 0, 0, 1);
+		Assert.Same(board.p2, board.GetSquare(row, col).GetPiece().player);
 	}
 
 	[Fact]
@@ -197,5 +205,11 @@ public class GameTests
 		Play(scene, 0, 0, 0, 1);
 		Assert.Equal(Piece.TYPES.ROOK, board.GetSquare(0, 1).GetPiece().type);
 		Assert.Null(UIManager.Instance.lastText);
+
+		// The computer may capture too, and does when its pawn can do nothing else.
+		scene = Program.Load(new[] { "ROOKIE", "chess" });
+		SetPosition(scene, "........", "........", "...p....", "...PN...", "........", "........", "........", "K.......");
+		Play(scene, 0, 0, 0, 1);
+		Assert.Same(board.p2, board.GetSquare(4, 4).GetPiece().player);
 	}
 }

@@ -70,5 +70,8 @@ public class ZUtilsTests
 		Assert.Equal(1f, color.r);
 		Assert.Equal(0.502f, color.g, 3);
 		Assert.Equal(1f, color.a);
+
+		// The stand-in's screen is 1920x1080.
+		Assert.Equal(16f / 9f, ZUtils.screenAspect(), 3);
 	}
 }
