@@ -45,16 +45,16 @@ public static class ZUtils
     {
         // Only the first component of type T is removed. DestroyImmediate removes it at once;
         // Destroy waits until the end of the current frame.
-        T silent = go.GetComponent<T>();
-        if (silent != null)
+        T component = go.GetComponent<T>();
+        if (component != null)
         {
             if (forceImmediate)
             {
-                UnityEngine.Object.DestroyImmediate(silent);
+                UnityEngine.Object.DestroyImmediate(component);
             }
             else
             {
-                UnityEngine.Object.Destroy(silent);
+                UnityEngine.Object.Destroy(component);
             }
         }
     }
@@ -67,10 +67,10 @@ public static class ZUtils
     /// <param name="val"></param>
     public static void EnableComponentIfExists<T>(GameObject go, bool val) where T : Behaviour
     {
-        T silent = go.GetComponent<T>();
-        if (silent != null)
+        T component = go.GetComponent<T>();
+        if (component != null)
         {
-            silent.enabled = val;
+            component.enabled = val;
         }
     }
 
@@ -85,12 +85,12 @@ public static class ZUtils
 
         // Unlike EnableComponentIfExists, this switches every T on the object, not just the first
         // one.
-        T[] silent = go.GetComponents<T>();
-        for (int i = 0; i < silent.Length; i++)
+        T[] components = go.GetComponents<T>();
+        for (int i = 0; i < components.Length; i++)
         {
-            if (silent[i] != null)
+            if (components[i] != null)
             {
-                silent[i].enabled = val;
+                components[i].enabled = val;
             }
         }
 
@@ -124,8 +124,7 @@ public static class ZUtils
     public static string GetPath()
     {
         // The trailing slash lets callers append a file name directly.
-        string path = Application.persistentDataPath + "/";
-        return path;
+        return Application.persistentDataPath + "/";
     }
 
     /// <summary>
