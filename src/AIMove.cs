@@ -118,7 +118,7 @@ class AIMove
 	
 	public int GetBestDepthChildDesirability()
 	{
-		List<AIMove> childLeaves = new List<AIMove>();
+		List<AIMove> childLeaves;
 		int maxDesirability = int.MinValue;
 		for(int i = 0, l = children.Count; i < l; i++)
 		{
@@ -166,8 +166,7 @@ class AIMove
 	public static int CalculateKillDesirability(Piece p, int playerTurn)
 	{
 
-		bool isPlayerOne = playerTurn == 1;
-		if(isPlayerOne)
+		if(playerTurn == 1)
 		{
 			switch(p.type)
 			{

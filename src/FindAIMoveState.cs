@@ -187,8 +187,7 @@ public class FindAIMoveState : State {
 		else
 		{
 			// Fewer pieces wins, since captures are forced in this variant.
-			bool playerWin = count1 < count2;
-			if(playerWin)
+			if(count1 < count2)
 			{
 				UIManager.Instance.ShowGameOver(true);
 			}

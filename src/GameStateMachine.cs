@@ -80,8 +80,7 @@ public class GameStateMachine : StateMachine
             else
             {
                 // Fewer pieces left wins, since captures are forced.
-                bool playerWin = count1 < count2;
-                if (playerWin)
+                if (count1 < count2)
                 {
                     UIManager.Instance.ShowGameOver(true);
                 }

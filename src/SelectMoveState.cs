@@ -109,8 +109,7 @@ public class SelectMoveState : State
 			}
 			return;
 		}
-		bool playerWin = count1 < count2;
-		if(playerWin)
+		if(count1 < count2)
 		{
 			UIManager.Instance.ShowGameOver(true);
 		}
