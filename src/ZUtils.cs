@@ -302,7 +302,7 @@ public static class ZUtils
     /// <param name="byteVal"></param>
     public static void FillByte(ref byte byteVal)
     {
-        byteVal = 255;
+        byteVal = byte.MaxValue;
     }
 
     /// <summary>
